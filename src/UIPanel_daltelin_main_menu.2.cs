@@ -1,0 +1,73 @@
+using System;
+using CitiesLargeText;
+using ColossalFramework.Globalization;
+using ColossalFramework.Plugins;
+using ColossalFramework.UI;
+using UnityEngine;
+
+namespace CitiesLargeText
+{
+    public partial class UIPanel_daltelin_main_menu : UIPanel
+    {
+        /// <summary>
+        /// Shared starting point for both size buttons, so each click moves every text component
+        /// one step from the last size set, not from its own size.
+        /// </summary>
+        private int sm_int_font_size = 16;
+
+        private void eventClick_eng(UIComponent component, UIMouseEventParameter eventParam)
+        {
+            // The reload comes before the language is set to "en", and update_myUI then redraws
+            // this panel in the new language.
+            LocaleManager.ForceReload();//强制重新加载语言
+            LocaleManager.instance.language = "en";
+            update_myUI();
+        }
+
+        private void eventClick_font_size_add(UIComponent component, UIMouseEventParameter eventParam)
+        {
+            sm_int_font_size++;//增大字体
+
+            // Every text component in the scene is resized, not only this panel's, so one click
+            // changes the whole interface.
+            UITextComponent[] arrComponent = UnityEngine.Object.FindObjectsOfType<UITextComponent>();
+            if (arrComponent != null)
+            {
+                UIDynamicFont uIDynamicFont;
+                foreach (UITextComponent objComponent in arrComponent)
+                {
+                    uIDynamicFont = objComponent.font as UIDynamicFont;
+                    uIDynamicFont.size = sm_int_font_size;
+                    // Baseline and line height stay one above the size, e.g. size 17 gives 18 for
+                    // both.
+                    uIDynamicFont.baseline = sm_int_font_size + 1;
+                    uIDynamicFont.lineHeight = sm_int_font_size + 1;
+                }
+            }
+            // Without the full refresh, components keep their old layout until redrawn.
+            UIView.RefreshAll(true);//刷新
+
+        }
+
+        private void eventClick_font_size_sub(UIComponent component, UIMouseEventParameter eventParam)
+        {
+            // No lower bound is kept here, so repeated clicks keep lowering the size.
+            sm_int_font_size--;//缩小字体
+
+            UITextComponent[] arrComponent = UnityEngine.Object.FindObjectsOfType<UITextComponent>();
+            if (arrComponent != null)
+            {
+                UIDynamicFont uIDynamicFont;
+                foreach (UITextComponent objComponent in arrComponent)
+                {
+                    uIDynamicFont = objComponent.font as UIDynamicFont;
+                    uIDynamicFont.size = sm_int_font_size;
+                    uIDynamicFont.baseline = sm_int_font_size + 1;
+                    uIDynamicFont.lineHeight = sm_int_font_size + 1;
+                }
+            }
+            UIView.RefreshAll(true);//刷新
+
+        }
+    }
+}
