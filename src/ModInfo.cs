@@ -9,6 +9,11 @@ namespace CitiesLargeText
     /// </summary>
     public class ModInfo : IUserMod
     {
+        /// <summary>
+        /// The text scale that Scaling raises smaller labels to.
+        /// </summary>
+        public static float m_float_textScale = 1.2f;
+
         public ModInfo()
         {
             // Constructing OptionsModifier here runs its setup on load, so changes apply without

@@ -15,6 +15,13 @@ namespace CitiesLargeText
         /// </summary>
         private int sm_int_font_size = 16;
 
+        private void eventClick_chs(UIComponent component, UIMouseEventParameter eventParam)
+        {
+            LocaleManager.ForceReload();//强制重新加载语言
+            LocaleManager.instance.language = "zh";
+            update_myUI();
+        }
+
         private void eventClick_eng(UIComponent component, UIMouseEventParameter eventParam)
         {
             // The reload comes before the language is set to "en", and update_myUI then redraws
