@@ -44,6 +44,7 @@ namespace CitiesLargeText
                 foreach (UITextComponent objComponent in arrComponent)
                 {
                     uIDynamicFont = objComponent.font as UIDynamicFont;
+                    if (uIDynamicFont == null) continue;
                     uIDynamicFont.size = sm_int_font_size;
                     // Baseline and line height stay one above the size, e.g. size 17 gives 18 for
                     // both.
@@ -58,8 +59,8 @@ namespace CitiesLargeText
 
         private void eventClick_font_size_sub(UIComponent component, UIMouseEventParameter eventParam)
         {
-            // No lower bound is kept here, so repeated clicks keep lowering the size.
-            sm_int_font_size--;//缩小字体
+            // The size stops at 1, so repeated clicks never make it zero or negative.
+            if (sm_int_font_size > 1) sm_int_font_size--;//缩小字体
 
             UITextComponent[] arrComponent = UnityEngine.Object.FindObjectsOfType<UITextComponent>();
             if (arrComponent != null)
@@ -68,6 +69,7 @@ namespace CitiesLargeText
                 foreach (UITextComponent objComponent in arrComponent)
                 {
                     uIDynamicFont = objComponent.font as UIDynamicFont;
+                    if (uIDynamicFont == null) continue;
                     uIDynamicFont.size = sm_int_font_size;
                     uIDynamicFont.baseline = sm_int_font_size + 1;
                     uIDynamicFont.lineHeight = sm_int_font_size + 1;

@@ -21,7 +21,7 @@ namespace CitiesLargeText
             // The panel takes the parent's width (area.z) and sits directly below it, at y =
             // parent height (area.w).
             this.width = this.parent.area.z;
-            this.height = 256;
+            this.height = 290;
             this.relativePosition = new Vector3(0, this.parent.area.w);
             this.backgroundSprite = "MenuPanel";
             this.isVisible = true;
@@ -88,7 +88,7 @@ namespace CitiesLargeText
             uibutton_font_size_add.autoSize = false;
             uibutton_font_size_add.text = "放大字体";
             // Both size buttons share the row at y 250 (50 * 5). Each is 30 high, so the row ends
-            // at y 280 in a panel only 256 high.
+            // at y 280, 10 above the panel's bottom.
             uibutton_font_size_add.relativePosition = new Vector3(10, 50 * 5);
             uibutton_font_size_add.width = this.width / 2 - 20;
             uibutton_font_size_add.height = 30;

@@ -59,7 +59,7 @@ namespace Tests
 
             UIPanel_daltelin_main_menu menu = Launch();
 
-            Assert.Equal(new Vector4(0, 200, 400, 256), menu.area);
+            Assert.Equal(new Vector4(0, 200, 400, 290), menu.area);
             Assert.Equal("示例汉化组", Object.FindObjectsOfType<UILabel>().Single(l => l.parent == menu).text);
             Assert.Equal(new[] { "切换到简体中文", "Switch to English", "放大字体", "缩小字体" },
                 Object.FindObjectsOfType<UIButton>().Where(b => b.parent == menu).Select(b => b.text));
@@ -85,6 +85,7 @@ namespace Tests
         {
             UIDynamicFont own = new UIDynamicFont { size = 30, baseline = 30, lineHeight = 30 };
             new UILabel { font = own };
+            new UILabel { font = new UIFont() };
             Launch();
 
             Button("放大字体").SimulateClick();
