@@ -18,7 +18,7 @@ namespace CitiesLargeText
         {
             // Constructing OptionsModifier here runs its setup on load, so changes apply without
             // enabling the mod.
-            var options = new OptionsModifier();
+            new OptionsModifier();
         }
         public string Name
         {

@@ -155,10 +155,9 @@ namespace CitiesLargeText
                 if (panel.name.Equals("Shadows")) panel_ui_setting_shadow = panel;
             }
 
-            // The second test uses UnityEngine.Object's overloaded equality, which also treats a
-            // destroyed panel as null. A new copy is then made instead of reusing a dead
-            // reference.
-            if (uipanel_font_name_select == null || ((UnityEngine.Object)uipanel_font_name_select == (UnityEngine.Object)null))
+            // UnityEngine.Object's equality also treats a destroyed panel as null. A new copy is
+            // then made instead of reusing a dead reference.
+            if (uipanel_font_name_select == null)
             {
                 // Clones the game's "Shadows" options panel to reuse its ready-made label and
                 // dropdown. Later calls keep the existing copy.
