@@ -40,16 +40,16 @@ namespace CitiesLargeText
             UITextComponent[] arrComponent = UnityEngine.Object.FindObjectsOfType<UITextComponent>();
             if (arrComponent != null)
             {
-                UIDynamicFont uIDynamicFont;
+                UIDynamicFont dynamicFont;
                 foreach (UITextComponent objComponent in arrComponent)
                 {
-                    uIDynamicFont = objComponent.font as UIDynamicFont;
-                    if (uIDynamicFont == null) continue;
-                    uIDynamicFont.size = sm_int_font_size;
+                    dynamicFont = objComponent.font as UIDynamicFont;
+                    if (dynamicFont == null) continue;
+                    dynamicFont.size = sm_int_font_size;
                     // Baseline and line height stay one above the size, e.g. size 17 gives 18 for
                     // both.
-                    uIDynamicFont.baseline = sm_int_font_size + 1;
-                    uIDynamicFont.lineHeight = sm_int_font_size + 1;
+                    dynamicFont.baseline = sm_int_font_size + 1;
+                    dynamicFont.lineHeight = sm_int_font_size + 1;
                 }
             }
             // Without the full refresh, components keep their old layout until redrawn.
@@ -65,14 +65,14 @@ namespace CitiesLargeText
             UITextComponent[] arrComponent = UnityEngine.Object.FindObjectsOfType<UITextComponent>();
             if (arrComponent != null)
             {
-                UIDynamicFont uIDynamicFont;
+                UIDynamicFont dynamicFont;
                 foreach (UITextComponent objComponent in arrComponent)
                 {
-                    uIDynamicFont = objComponent.font as UIDynamicFont;
-                    if (uIDynamicFont == null) continue;
-                    uIDynamicFont.size = sm_int_font_size;
-                    uIDynamicFont.baseline = sm_int_font_size + 1;
-                    uIDynamicFont.lineHeight = sm_int_font_size + 1;
+                    dynamicFont = objComponent.font as UIDynamicFont;
+                    if (dynamicFont == null) continue;
+                    dynamicFont.size = sm_int_font_size;
+                    dynamicFont.baseline = sm_int_font_size + 1;
+                    dynamicFont.lineHeight = sm_int_font_size + 1;
                 }
             }
             UIView.RefreshAll(true);//刷新

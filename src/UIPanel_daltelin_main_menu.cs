@@ -188,18 +188,18 @@ namespace CitiesLargeText
             dropdown.eventSelectedIndexChanged += delegate  (UIComponent component, int value)
             {
                 ColossalFramework.UI.UITextComponent[] uitextcomponents = UnityEngine.Object.FindObjectsOfType<ColossalFramework.UI.UITextComponent>();
-                ColossalFramework.UI.UIDynamicFont fu;
+                ColossalFramework.UI.UIDynamicFont dynamicFont;
                 if (uitextcomponents != null)
                 {
                     foreach (ColossalFramework.UI.UITextComponent uitc in uitextcomponents)
                     {
                         // Only dynamic fonts carry a font-name list. Other font types are left as
                         // they are.
-                        fu = uitc.font as ColossalFramework.UI.UIDynamicFont;
-                        if (fu == null) continue;
+                        dynamicFont = uitc.font as ColossalFramework.UI.UIDynamicFont;
+                        if (dynamicFont == null) continue;
                         // Replaces the whole name list with the single chosen OS font for every
                         // dynamic font found.
-                        fu.baseFont.fontNames = new string[1] { dropdown.items[value] };
+                        dynamicFont.baseFont.fontNames = new string[1] { dropdown.items[value] };
                     }
                 }
 
