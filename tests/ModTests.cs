@@ -11,7 +11,7 @@ using Object = UnityEngine.Object;
 namespace Tests
 {
     /// <summary>
-    /// Runs the mod's jobs as the example joins them. The stand-in's scene is static, so every test
+    /// Runs the mod the way the example does. The stand-in's scene is static, so every test
     /// starts from a new one and the tests, all in this one class, run one at a time.
     /// </summary>
     public class ModTests
